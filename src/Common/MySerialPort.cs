@@ -195,6 +195,7 @@ namespace CalvaTo.Common
                     }
                 }
             }
+            Debug.WriteLine(builder.ToString());
         }
 
         /// <summary>

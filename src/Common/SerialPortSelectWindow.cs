@@ -63,9 +63,7 @@ namespace CalvaTo.Common
         {
             get
             {
-                // IsVisible is also false until the window is shown, so this reads false before
-                // ShowDialog even after being set to true.
-                return cboBaudRate.IsVisible;
+                return cboBaudRate.Visibility == Visibility.Visible;
             }
             set
             {
