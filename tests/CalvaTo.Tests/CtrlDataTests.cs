@@ -5,32 +5,22 @@ namespace CalvaTo.Tests
     public class CtrlDataTests
     {
         [Fact]
-        public void ShutterLimitsKeepMinAtMostMax()
+        public void MinMaxLimitsKeepMinAtMostMax()
         {
-            var data = new CtrlData();
-            data.AEShutterLimitMin = 5;
+            // With the defaults 0 and 1, a min of 5 set first stores 1.
+            var data = new CtrlData { AEShutterLimitMin = 5, LensApertureLimitMin = 5 };
             Assert.Equal(1, data.AEShutterLimitMin);
-
-            data = new CtrlData();
-            data.AEShutterLimitMax = 10;
-            data.AEShutterLimitMin = 5;
-            data.AEShutterLimitMax = 3;
-            Assert.Equal(5, data.AEShutterLimitMin);
-            Assert.Equal(5, data.AEShutterLimitMax);
-        }
-
-        [Fact]
-        public void ApertureLimitsKeepMinAtMostMax()
-        {
-            var data = new CtrlData();
-            data.LensApertureLimitMin = 5;
             Assert.Equal(1, data.LensApertureLimitMin);
 
-            data = new CtrlData();
-            data.LensApertureLimitMax = 10;
-            data.LensApertureLimitMin = 5;
-            data.LensApertureLimitMax = 3;
+            // Max 10 first, then min 5, stores 5; a max below the min then stores the min.
+            data = new CtrlData {
+                AEShutterLimitMax = 10, AEShutterLimitMin = 5, LensApertureLimitMax = 10, LensApertureLimitMin = 5,
+            };
+            Assert.Equal(5, data.AEShutterLimitMin);
             Assert.Equal(5, data.LensApertureLimitMin);
+            data.AEShutterLimitMax = 3;
+            data.LensApertureLimitMax = 3;
+            Assert.Equal(5, data.AEShutterLimitMax);
             Assert.Equal(5, data.LensApertureLimitMax);
         }
 
