@@ -268,8 +268,8 @@ namespace CalvaTo
 
             // Dividing by MULTIPLER goes from frame coordinates back to control pixels.
             drawingContext.DrawRectangle(
-                SelectedBorderBrush,
-                new Pen(SelectedBackBrush, 1),
+                SelectedBackBrush,
+                new Pen(SelectedBorderBrush, 1),
                 new Rect(drawAreaRect.X / MULTIPLER, drawAreaRect.Y / MULTIPLER, drawAreaRect.Width / MULTIPLER, drawAreaRect.Height / MULTIPLER));
         }
     }

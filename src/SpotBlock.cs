@@ -284,8 +284,8 @@ namespace CalvaTo
 
                     var drawRect = new Rect(x, y, dragAreaWidth, dragAreaHeight);
 
-                    drawingContext.DrawRectangle(SelectedBorderBrush,
-                    new Pen(SelectedBackBrush, 1), drawRect);
+                    drawingContext.DrawRectangle(SelectedBackBrush,
+                    new Pen(SelectedBorderBrush, 1), drawRect);
                 }
             }
         }

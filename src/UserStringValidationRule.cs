@@ -29,7 +29,8 @@ namespace CalvaTo
             try
             {
                 // Checks the bytes from the system ANSI code page rather than the string's chars.
-                foreach (byte ch in Encoding.Default.GetBytes(s))
+                // A character that the code page cannot hold throws rather than becoming '?'.
+                foreach (byte ch in Encoding.GetEncoding(Encoding.Default.CodePage, EncoderFallback.ExceptionFallback, DecoderFallback.ExceptionFallback).GetBytes(s))
                 {
                     // Accepts only bytes 0x21 through 0x7E, printable ASCII without space, so
                     // spaces, tabs and control characters fail.

@@ -33,6 +33,11 @@ namespace CalvaTo.Common
         private Queue<string> sendQueue_ = new Queue<string>();
 
         /// <summary>
+        /// BackgroundWorker ごとのポート（処理終了時に閉じる）
+        /// </summary>
+        private Dictionary<BackgroundWorker, SerialPort> workerPorts_ = new Dictionary<BackgroundWorker, SerialPort>();
+
+        /// <summary>
         /// 未オープン状態にする
         /// </summary>
         public MySerialPort()
@@ -140,15 +145,17 @@ namespace CalvaTo.Common
                 MessageBox.Show(e.Error.Message, "", MessageBoxButton.OK, MessageBoxImage.Exclamation);
             }
 
-            // シリアルポートを閉じる
-            Port.Close();
+            // シリアルポートを閉じる（この worker のポート。後の Open で開いたポートは閉じない）
+            var worker = sender as BackgroundWorker;
+            workerPorts_[worker].Close();
+            workerPorts_.Remove(worker);
             
             // The port is closed in this completion handler rather than in Close. The worker is
             // unhooked and disposed so that a later Open starts a fresh one.
-            pollingWorker_.DoWork -= new DoWorkEventHandler(worker__DoWork);
-            pollingWorker_.ProgressChanged -= new ProgressChangedEventHandler(worker__ProgressChanged);
-            pollingWorker_.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(worker__RunWorkerCompleted);
-            (sender as BackgroundWorker).Dispose();
+            worker.DoWork -= new DoWorkEventHandler(worker__DoWork);
+            worker.ProgressChanged -= new ProgressChangedEventHandler(worker__ProgressChanged);
+            worker.RunWorkerCompleted -= new RunWorkerCompletedEventHandler(worker__RunWorkerCompleted);
+            worker.Dispose();
         }
 
         /// <summary>
@@ -212,13 +219,14 @@ namespace CalvaTo.Common
             Port.DtrEnable = true;  // DTR 信号出力
             Port.DataReceived += (sender, e) =>
             {
-                // Runs on a thread-pool thread, reads only the bytes already available, and
-                // appends them under the lock.
-                var count = Port.BytesToRead;
+                // Runs on a thread-pool thread, reads only the bytes already available from the
+                // port that raised the event, and appends the bytes actually read under the lock.
+                var port = sender as SerialPort;
+                var count = port.BytesToRead;
                 if (0 < count)
                 {
                     var ar = new byte[count];
-                    Port.Read(ar, 0, count);
+                    Array.Resize(ref ar, port.Read(ar, 0, count));
                     lock (receivedData_)
                     {
                         receivedData_.AddRange(ar);     // データをためる
@@ -230,6 +238,7 @@ namespace CalvaTo.Common
             Port.Open();
 
             pollingWorker_ = new BackgroundWorker();
+            workerPorts_[pollingWorker_] = Port;
             pollingWorker_.DoWork += new DoWorkEventHandler(worker__DoWork);
             pollingWorker_.ProgressChanged += new ProgressChangedEventHandler(worker__ProgressChanged);
             pollingWorker_.RunWorkerCompleted += new RunWorkerCompletedEventHandler(worker__RunWorkerCompleted);
