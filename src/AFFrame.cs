@@ -95,8 +95,8 @@ namespace CalvaTo
                 // Starts with a minimum-size area so a render before the first move does not show
                 // an empty drag.
                 dragPos_ = new Point(
-                    dragStartPos_.X + 480.0,
-                    dragStartPos_.Y + 270.0);
+                    dragStartPos_.X + WIDTH_MIN,
+                    dragStartPos_.Y + HEIGHT_MIN);
 
                 // Capture keeps move and up events arriving when the pointer leaves the control.
                 // The out-of-range positions that result are clamped by CheckDragArea.
@@ -173,40 +173,40 @@ namespace CalvaTo
 
             if (dragStartPos_.X <= dragPos_.X)
             {
-                leftTopPos.X = Math.Min(dragStartPos_.X, (double)X_MAX);
-                leftTopPos.X = Math.Max(leftTopPos.X, (double)X_MIN);
+                leftTopPos.X = Math.Min(dragStartPos_.X, X_MAX);
+                leftTopPos.X = Math.Max(leftTopPos.X, X_MIN);
 
-                rightBottomPos.X = Math.Min(dragPos_.X, (double)WIDTH_MAX);
+                rightBottomPos.X = Math.Min(dragPos_.X, WIDTH_MAX);
                 // Left is at most 3360, so left + 480 never exceeds 3840 and the width stays
                 // between 480 and 3840.
                 rightBottomPos.X = Math.Max(rightBottomPos.X, leftTopPos.X + WIDTH_MIN);
             }
             else
             {
-                rightBottomPos.X = Math.Min(dragStartPos_.X, (double)WIDTH_MAX);
-                rightBottomPos.X = Math.Max(rightBottomPos.X, (double)WIDTH_MIN);
+                rightBottomPos.X = Math.Min(dragStartPos_.X, WIDTH_MAX);
+                rightBottomPos.X = Math.Max(rightBottomPos.X, WIDTH_MIN);
 
                 // Right was first held at 480 or more, so this keeps the minimum width without
                 // letting left go below zero.
                 leftTopPos.X = Math.Min(dragPos_.X, rightBottomPos.X - WIDTH_MIN);
-                leftTopPos.X = Math.Max(leftTopPos.X, (double)X_MIN);
+                leftTopPos.X = Math.Max(leftTopPos.X, X_MIN);
             }
 
             if (dragStartPos_.Y <= dragPos_.Y)
             {
-                leftTopPos.Y = Math.Min(dragStartPos_.Y, (double)Y_MAX);
-                leftTopPos.Y = Math.Max(leftTopPos.Y, (double)Y_MIN);
+                leftTopPos.Y = Math.Min(dragStartPos_.Y, Y_MAX);
+                leftTopPos.Y = Math.Max(leftTopPos.Y, Y_MIN);
 
-                rightBottomPos.Y = Math.Min(dragPos_.Y, (double)HEIGHT_MAX);
+                rightBottomPos.Y = Math.Min(dragPos_.Y, HEIGHT_MAX);
                 rightBottomPos.Y = Math.Max(rightBottomPos.Y, leftTopPos.Y + HEIGHT_MIN);
             }
             else
             {
-                rightBottomPos.Y = Math.Min(dragStartPos_.Y, (double)HEIGHT_MAX);
-                rightBottomPos.Y = Math.Max(rightBottomPos.Y, (double)HEIGHT_MIN);
+                rightBottomPos.Y = Math.Min(dragStartPos_.Y, HEIGHT_MAX);
+                rightBottomPos.Y = Math.Max(rightBottomPos.Y, HEIGHT_MIN);
 
                 leftTopPos.Y = Math.Min(dragPos_.Y, rightBottomPos.Y - HEIGHT_MIN);
-                leftTopPos.Y = Math.Max(leftTopPos.Y, (double)Y_MIN);
+                leftTopPos.Y = Math.Max(leftTopPos.Y, Y_MIN);
             }
 
             return new Rect(leftTopPos, rightBottomPos);
