@@ -34,7 +34,7 @@ namespace CalvaTo
                 {
                     // Accepts only bytes 0x21 through 0x7E, printable ASCII without space, so
                     // spaces, tabs and control characters fail.
-                    if ((byte)(0x21) <= ch && ch <= (byte)(0x7E))
+                    if (0x21 <= ch && ch <= 0x7E)
                     {
                         continue;
                     }
