@@ -170,13 +170,13 @@ namespace CalvaTo
         /// </summary>
         private Rect DragAreaToAeSpotArea(Rect dragArea)
         {
-            var dragAreaWidth = (int)this.Width / 16;
-            var dragAreaHeight = (int)this.Height / 16;
+            var cellWidth = (int)this.Width / 16;
+            var cellHeight = (int)this.Height / 16;
 
-            var x_min = (int)dragArea.X / dragAreaWidth;
+            var x_min = (int)dragArea.X / cellWidth;
             if (x_min < 0)
                 x_min = 0;
-            var y_min = (int)dragArea.Y / dragAreaHeight;
+            var y_min = (int)dragArea.Y / cellHeight;
             if (y_min < 0)
                 y_min = 0;
 
@@ -185,14 +185,14 @@ namespace CalvaTo
 
             // The right and bottom edges are capped at the grid edge, so dragging past the control
             // cannot make the area wider than the grid.
-            var right = (int)dragArea.Right < dragAreaWidth * 16 ? (int)dragArea.Right : dragAreaWidth * 16;
-            var bottom = (int)dragArea.Bottom < dragAreaHeight * 16 ? (int)dragArea.Bottom : dragAreaHeight * 16;
+            var right = (int)dragArea.Right < cellWidth * 16 ? (int)dragArea.Right : cellWidth * 16;
+            var bottom = (int)dragArea.Bottom < cellHeight * 16 ? (int)dragArea.Bottom : cellHeight * 16;
 
-            var width = right / dragAreaWidth - x_min;
-            if (right % dragAreaWidth != 0)
+            var width = right / cellWidth - x_min;
+            if (right % cellWidth != 0)
                 width += 1;
-            var height = bottom / dragAreaHeight - y_min;
-            if (bottom % dragAreaHeight != 0)
+            var height = bottom / cellHeight - y_min;
+            if (bottom % cellHeight != 0)
                 height += 1;
 
             // A click with no movement still selects at least one cell.
@@ -241,11 +241,11 @@ namespace CalvaTo
 
             // Uses the same integer cell size as the drag conversion, so any pixels left over from
             // Width/16 are not drawn.
-            var dragAreaWidth = (int)this.Width / 16;
-            var dragAreaHeight = (int)this.Height / 16;
+            var cellWidth = (int)this.Width / 16;
+            var cellHeight = (int)this.Height / 16;
 
-            var right = dragAreaWidth * 16;
-            var bottom = dragAreaHeight * 16;
+            var right = cellWidth * 16;
+            var bottom = cellHeight * 16;
 
             var linePen = new Pen(LineBorderBrush, 1);
 
@@ -255,14 +255,14 @@ namespace CalvaTo
 
             for (var i = 1; i < 16; i++)
             {
-                x += dragAreaHeight;
-                drawingContext.DrawLine(linePen, new Point(0, x), new Point(right, x));
+                y += cellHeight;
+                drawingContext.DrawLine(linePen, new Point(0, y), new Point(right, y));
             }
 
             for (var i = 1; i < 16; i++)
             {
-                y += dragAreaWidth;
-                drawingContext.DrawLine(linePen, new Point(y, 0), new Point(y, bottom));
+                x += cellWidth;
+                drawingContext.DrawLine(linePen, new Point(x, 0), new Point(x, bottom));
             }
 
             drawingContext.DrawRectangle(null, linePen, new Rect(0, 0, right, bottom));
@@ -279,10 +279,10 @@ namespace CalvaTo
             {
                 for (var lp1 = 0; lp1 < drawArea.Width; lp1++)
                 {
-                    x = ((int)drawArea.X + lp1) * dragAreaWidth;
-                    y = ((int)drawArea.Y + lp2) * dragAreaHeight;
+                    x = ((int)drawArea.X + lp1) * cellWidth;
+                    y = ((int)drawArea.Y + lp2) * cellHeight;
 
-                    var drawRect = new Rect(x, y, dragAreaWidth, dragAreaHeight);
+                    var drawRect = new Rect(x, y, cellWidth, cellHeight);
 
                     drawingContext.DrawRectangle(SelectedBackBrush,
                     new Pen(SelectedBorderBrush, 1), drawRect);
