@@ -189,18 +189,18 @@ namespace CalvaTo
     /// </summary>
     private static object TextPropertyCoerceValueCallback(DependencyObject target, object valueObject)
     {
-      var inputValue = (NumericUpDown)target;
+      var control = (NumericUpDown)target;
       var newValue = (string)valueObject;
 
-      if (!inputValue.TextReadOnly)
+      if (!control.TextReadOnly)
       {
         int outputValue;
         if (!int.TryParse(newValue, out outputValue))
-          newValue = inputValue.Value.ToString();
-        else if (outputValue < inputValue.Minimum)
-          newValue = inputValue.Minimum.ToString();
-        else if (inputValue.Maximum < outputValue)
-          newValue = inputValue.Maximum.ToString();
+          newValue = control.Value.ToString();
+        else if (outputValue < control.Minimum)
+          newValue = control.Minimum.ToString();
+        else if (control.Maximum < outputValue)
+          newValue = control.Maximum.ToString();
       }
 
       return newValue;
@@ -214,13 +214,13 @@ namespace CalvaTo
     /// </summary>
     private static void ValuePropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
-      var inputValue = (NumericUpDown)d;
-      inputValue.RaiseValueChangedEvent(e);
+      var control = (NumericUpDown)d;
+      control.RaiseValueChangedEvent(e);
 
-      CheckPathColor(inputValue);
+      CheckPathColor(control);
 
-      if (inputValue.UpdateText)
-        inputValue.Text = inputValue.Value.ToString();
+      if (control.UpdateText)
+        control.Text = control.Value.ToString();
     }
 
     /// <summary>
@@ -244,17 +244,17 @@ namespace CalvaTo
     /// is written back to true only when it is currently false, which avoids redundant property
     /// sets.
     /// </summary>
-    private static void CheckPathColor(NumericUpDown tb)
+    private static void CheckPathColor(NumericUpDown control)
     {
-      if (tb.Value >= tb.Maximum)
-        tb.UpButtonIsEnabled = false;
-      else if (tb.UpButtonIsEnabled == false)
-        tb.UpButtonIsEnabled = true;
+      if (control.Value >= control.Maximum)
+        control.UpButtonIsEnabled = false;
+      else if (control.UpButtonIsEnabled == false)
+        control.UpButtonIsEnabled = true;
 
-      if (tb.Value <= tb.Minimum)
-        tb.DownButtonIsEnabled = false;
-      else if (tb.DownButtonIsEnabled == false)
-        tb.DownButtonIsEnabled = true;
+      if (control.Value <= control.Minimum)
+        control.DownButtonIsEnabled = false;
+      else if (control.DownButtonIsEnabled == false)
+        control.DownButtonIsEnabled = true;
     }
 
     /// <summary>

@@ -121,8 +121,8 @@ namespace CalvaTo
 
     private static void LowerValuePropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
-      var inputValue = (SliderThumbTwo)d;
-      inputValue.RaiseLowerValueChangedEvent(e);
+      var control = (SliderThumbTwo)d;
+      control.RaiseLowerValueChangedEvent(e);
     }
     /// <summary>
     /// Clamps the value to at least Minimum and then caps it at the current UpperValue, so the
@@ -131,20 +131,20 @@ namespace CalvaTo
     /// </summary>
     private static object LowerValueCoerceValueCallback(DependencyObject target, object valueObject)
     {
-      var inputValue = (SliderThumbTwo)target;
+      var control = (SliderThumbTwo)target;
       var newValue = (int)valueObject;
-      if (newValue < inputValue.Minimum)
-        newValue = (int)inputValue.Minimum;
+      if (newValue < control.Minimum)
+        newValue = (int)control.Minimum;
 
       // This coercion runs only when LowerValue itself is set. A later change to UpperValue does
       // not re-coerce LowerValue.
-      return Math.Min(newValue, inputValue.UpperValue);
+      return Math.Min(newValue, control.UpperValue);
     }
 
     private static void UpperValuePropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
-      var inputValue = (SliderThumbTwo)d;
-      inputValue.RaiseUpperValueChangedEvent(e);
+      var control = (SliderThumbTwo)d;
+      control.RaiseUpperValueChangedEvent(e);
     }
     /// <summary>
     /// Clamps the value to at most Maximum and then raises it to at least the current LowerValue,
@@ -153,12 +153,12 @@ namespace CalvaTo
     /// </summary>
     private static object UpperValueCoerceValueCallback(DependencyObject target, object valueObject)
     {
-      var inputValue = (SliderThumbTwo)target;
+      var control = (SliderThumbTwo)target;
       var newValue = (int)valueObject;
-      if (newValue > inputValue.Maximum)
-        newValue = (int)inputValue.Maximum;
+      if (newValue > control.Maximum)
+        newValue = (int)control.Maximum;
 
-      return Math.Max(newValue, inputValue.LowerValue);
+      return Math.Max(newValue, control.LowerValue);
     }
   }
 }
