@@ -229,14 +229,12 @@ namespace CalvaTo
     /// </summary>
     private static void MaximumPropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
-      var i = (NumericUpDown)d;
-      CheckPathColor(i);
+      CheckPathColor((NumericUpDown)d);
     }
 
     private static void MinimumPropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
-      var i = (NumericUpDown)d;
-      CheckPathColor(i);
+      CheckPathColor((NumericUpDown)d);
     }
 
     /// <summary>
@@ -267,10 +265,7 @@ namespace CalvaTo
 
       if (e.Key == System.Windows.Input.Key.Return)
       {
-        System.Windows.Input.TraversalRequest tReq
-            = new System.Windows.Input.TraversalRequest(System.Windows.Input.FocusNavigationDirection.Next);
-
-        tSender.MoveFocus(tReq);
+        tSender.MoveFocus(new System.Windows.Input.TraversalRequest(System.Windows.Input.FocusNavigationDirection.Next));
       }
     }
   }

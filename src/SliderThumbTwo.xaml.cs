@@ -121,8 +121,7 @@ namespace CalvaTo
 
     private static void LowerValuePropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
-      var control = (SliderThumbTwo)d;
-      control.RaiseLowerValueChangedEvent(e);
+      ((SliderThumbTwo)d).RaiseLowerValueChangedEvent(e);
     }
     /// <summary>
     /// Clamps the value to at least Minimum and then caps it at the current UpperValue, so the
@@ -143,8 +142,7 @@ namespace CalvaTo
 
     private static void UpperValuePropertyChangedCallback(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
-      var control = (SliderThumbTwo)d;
-      control.RaiseUpperValueChangedEvent(e);
+      ((SliderThumbTwo)d).RaiseUpperValueChangedEvent(e);
     }
     /// <summary>
     /// Clamps the value to at most Maximum and then raises it to at least the current LowerValue,
