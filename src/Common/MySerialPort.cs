@@ -180,15 +180,15 @@ namespace CalvaTo.Common
             // named; other bytes show as decimal, so 0x4F 0x4B 0x0D 0x07 gives "OK[CR][7]".
             var builder = new StringBuilder(4096);
 
-            foreach (var ar in buf)
+            foreach (var data in buf)
             {
-                if (0x20 <= ar && ar <= 0x7E)
+                if (0x20 <= data && data <= 0x7E)
                 {
-                    builder.Append((char)ar);
+                    builder.Append((char)data);
                 }
                 else
                 {
-                    switch (ar)
+                    switch (data)
                     {
                         case 0x0A:  // LF
                             builder.Append("[LF]");
@@ -197,7 +197,7 @@ namespace CalvaTo.Common
                             builder.Append("[CR]");
                             break;
                         default:
-                            builder.Append("[" + ar + "]");
+                            builder.Append("[" + data + "]");
                             break;
                     }
                 }
