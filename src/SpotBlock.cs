@@ -170,8 +170,8 @@ namespace CalvaTo
         /// </summary>
         private Rect DragAreaToAeSpotArea(Rect dragArea)
         {
-            var cellWidth = (int)this.Width / 16;
-            var cellHeight = (int)this.Height / 16;
+            var cellWidth = (int)this.Width / WIDTH_MAX;
+            var cellHeight = (int)this.Height / HEIGHT_MAX;
 
             var x_min = (int)dragArea.X / cellWidth;
             if (x_min < 0)
@@ -185,8 +185,8 @@ namespace CalvaTo
 
             // The right and bottom edges are capped at the grid edge, so dragging past the control
             // cannot make the area wider than the grid.
-            var right = (int)dragArea.Right < cellWidth * 16 ? (int)dragArea.Right : cellWidth * 16;
-            var bottom = (int)dragArea.Bottom < cellHeight * 16 ? (int)dragArea.Bottom : cellHeight * 16;
+            var right = (int)dragArea.Right < cellWidth * WIDTH_MAX ? (int)dragArea.Right : cellWidth * WIDTH_MAX;
+            var bottom = (int)dragArea.Bottom < cellHeight * HEIGHT_MAX ? (int)dragArea.Bottom : cellHeight * HEIGHT_MAX;
 
             var width = right / cellWidth - x_min;
             if (right % cellWidth != 0)
@@ -241,11 +241,11 @@ namespace CalvaTo
 
             // Uses the same integer cell size as the drag conversion, so any pixels left over from
             // Width/16 are not drawn.
-            var cellWidth = (int)this.Width / 16;
-            var cellHeight = (int)this.Height / 16;
+            var cellWidth = (int)this.Width / WIDTH_MAX;
+            var cellHeight = (int)this.Height / HEIGHT_MAX;
 
-            var right = cellWidth * 16;
-            var bottom = cellHeight * 16;
+            var right = cellWidth * WIDTH_MAX;
+            var bottom = cellHeight * HEIGHT_MAX;
 
             var linePen = new Pen(LineBorderBrush, 1);
 
@@ -253,13 +253,13 @@ namespace CalvaTo
             var x = 0;
             var y = 0;
 
-            for (var i = 1; i < 16; i++)
+            for (var i = 1; i < HEIGHT_MAX; i++)
             {
                 y += cellHeight;
                 drawingContext.DrawLine(linePen, new Point(0, y), new Point(right, y));
             }
 
-            for (var i = 1; i < 16; i++)
+            for (var i = 1; i < WIDTH_MAX; i++)
             {
                 x += cellWidth;
                 drawingContext.DrawLine(linePen, new Point(x, 0), new Point(x, bottom));
